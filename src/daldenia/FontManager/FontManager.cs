@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Runtime.InteropServices;
@@ -34,6 +35,7 @@ namespace daldenia.PSFontManageLib {
 		public readonly String MaruFontName = "ARIB-Maru";
 		public readonly String KakuFontName = "ARIB-Kaku";
 		PrivateFontCollection fontColl_ = new PrivateFontCollection();
+		List<IntPtr> fontData_ = new List<IntPtr>();
 
 		FontFamily aribKakuFF_ = null;
 		FontFamily aribMaruFF_ = null;
@@ -49,6 +51,11 @@ namespace daldenia.PSFontManageLib {
 			{
 				fontColl_.Dispose();
 			}
+			foreach (IntPtr data in fontData_)
+			{
+				Marshal.FreeCoTaskMem(data);
+			}
+			fontData_.Clear();
 		}
 
 		void registerInternalFonts()
@@ -79,6 +86,9 @@ namespace daldenia.PSFontManageLib {
 			try {
 				Marshal.Copy(res, 0, data, res.Length);
 				fontColl.AddMemoryFont(data, res.Length);
+				// コレクションが使う間はメモリを解放しない (Dispose で解放する)
+				fontData_.Add(data);
+				data = IntPtr.Zero;
 			}
 			catch(Exception) {}
 			finally {
