@@ -63,7 +63,7 @@ namespace daldenia.PSResourceLib.Drawing {
 				if (value == null) {
 					return null;
 				}
-				else if (value is PSFont && value != null) {
+				else if (value is PSFont) {
 					PSFont psFont = (PSFont)value;
 					ConstructorInfo ci;
 					if(psFont.SpecialFontType != SpecialFontType.Unknown) {
@@ -103,7 +103,7 @@ namespace daldenia.PSResourceLib.Drawing {
 					throw new NotSupportedException("PSFontConverter.ConvertFrom : " + e.Message );
 				}
 			}
-			else if (value is PSFont && value is PSFont) {
+			else if (value is PSFont) {
 				return value;
 			}
 
