@@ -147,7 +147,7 @@ namespace daldenia.PSResourceLib.Drawing
 			return psFont.font_;
 		}
 		public static implicit operator PSFont(Font font) {
-			if (font is Font) {
+			if (font != null) {
 				return new PSFont(font.Name, font.Size, FontStyle.Regular, GraphicsUnit.Pixel);
 			}
 			return null;
@@ -284,9 +284,8 @@ namespace daldenia.PSResourceLib.Drawing
 			if (string.IsNullOrEmpty(str)) {
 				return null;
 			}
-			string orgStr = str;
 
-			string[] split = orgStr.Split(new char[] {','});
+			string[] split = str.Split(new char[] {','});
 
 			if ( split.Length < 2 ) {
 				throw new ArgumentException("few arguments");
