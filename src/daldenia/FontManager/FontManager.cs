@@ -63,7 +63,7 @@ namespace daldenia.PSFontManageLib {
 			try {
 				if (aribMaruFF_ == null && aribKakuFF_ == null) {
 					addResourceFont(fontColl_, Resources.VELROMEX_RGothic_Regular);
-					addResourceFont(fontColl_,      Resources.VELROMEX_Gothic_Regular);
+					addResourceFont(fontColl_, Resources.VELROMEX_Gothic_Regular);
 
 					foreach(FontFamily ff in fontColl_.Families) {
 						switch(ff.Name) {

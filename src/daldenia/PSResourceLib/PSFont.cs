@@ -334,7 +334,7 @@ namespace daldenia.PSResourceLib.Drawing
 					case "strikeout":
 						style |= FontStyle.Strikeout;
 						break;
-    				default:
+					default:
 						throw new ArgumentException("invalid style : " + split[cnt]);
 				}
 			}

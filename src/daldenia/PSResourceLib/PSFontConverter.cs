@@ -53,7 +53,7 @@ namespace daldenia.PSResourceLib.Drawing {
 				if (value == null) {
 					return null;
 				}
-			else if (value is PSFont) {
+				else if (value is PSFont) {
 					return value;
 				}
 			}
